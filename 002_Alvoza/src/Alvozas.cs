@@ -1428,7 +1428,7 @@ namespace Alvoza
 						}
 						if (tekst1 == tekst3 && nula == false)
 						{
-							ProsledjenoDrvo.Nodes[gl].Nodes[fk2].Nodes.Insert(fk1, tekst, tekst, j, j);
+							ProsledjenoDrvo.Nodes[gl].Nodes[fk2].Nodes.Add(tekst, tekst, j, j);
 							fk1 += 1;
 							tekst1 = tekst3;
 						}
