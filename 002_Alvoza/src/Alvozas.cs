@@ -2417,8 +2417,8 @@ namespace Alvoza
 			}
 			else
 			{
-				razvuciLista = true;
 				checkBoxSamoZa.Checked = false;
+				razvuciLista = true;
 			}
 			PuniListu(selekttree, "id", "asc");
 		}
