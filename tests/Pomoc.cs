@@ -29,6 +29,28 @@ static class Pomoc
 		return a;
 	}
 
+	// Starts a stand-in from stubs/ and waits until it listens on the port.
+	public static System.Diagnostics.Process Stub(string skripta, string argumenti, int port)
+	{
+		string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
+		System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("python3", "\"" + Path.Combine(stubs, skripta) + "\" " + argumenti);
+		psi.UseShellExecute = false;
+		System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi);
+		for (int i = 0; i < 100; i++)
+		{
+			try
+			{
+				new System.Net.Sockets.TcpClient("127.0.0.1", port).Close();
+				return p;
+			}
+			catch (System.Net.Sockets.SocketException)
+			{
+				System.Threading.Thread.Sleep(100);
+			}
+		}
+		throw new Exception(skripta + " did not start");
+	}
+
 	public static T Polje<T>(object o, string ime)
 	{
 		return (T)o.GetType().GetField(ime, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
