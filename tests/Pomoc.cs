@@ -17,11 +17,11 @@ static class Pomoc
 		return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ime);
 	}
 
-	public static Alvozas Glavni(bool splash = false)
+	public static Alvozas Glavni(bool splash = false, params string[] argument)
 	{
 		File.Copy(Izvor(Bazis.FAJL), Path.Combine(Application.StartupPath, Bazis.FAJL), true);
 		Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Alvoza", false);
-		Start.argument = new string[0];
+		Start.argument = argument;
 		Alvozas.mail = false;
 		Alvozas a = new Alvozas(splash);
 		a.Show();
