@@ -23,6 +23,7 @@ static class Pomoc
 		Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Alvoza", false);
 		Start.argument = argument;
 		Alvozas.mail = false;
+		Alvozas.ime = Alvozas.fixni = Alvozas.mob = Alvozas.adresa = Alvozas.mesto = null;
 		Alvozas a = new Alvozas(splash);
 		a.Show();
 		Application.DoEvents();

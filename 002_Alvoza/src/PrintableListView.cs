@@ -65,14 +65,22 @@ namespace PrintableListView
 		private void StampajStranu(object sender, PrintPageEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			Rectangle okvir = e.MarginBounds;
+			float k = 1;
+			if (!Dokument.PrintController.IsPreview)
+			{
+				// On the printer the page is laid out in points: Mono places text drawn in
+				// display units 100/72 too far, outside its cell.
+				g.PageUnit = GraphicsUnit.Point;
+				k = 0.72F;
+			}
+			RectangleF okvir = new RectangleF(e.MarginBounds.X * k, e.MarginBounds.Y * k, e.MarginBounds.Width * k, e.MarginBounds.Height * k);
 			Font font = new Font("Tahoma", 8.25F);
 			Font podebljan = new Font("Tahoma", 8.25F, FontStyle.Bold);
 			float visina = font.GetHeight(g) + 6;
 			StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
 			format.Trimming = StringTrimming.EllipsisCharacter;
 			format.LineAlignment = StringAlignment.Center;
-			format.SetTabStops(0, new float[] { 120 });
+			format.SetTabStops(0, new float[] { 120 * k });
 			float y = okvir.Top;
 			if (prvaStrana && title != "")
 			{
@@ -85,7 +93,7 @@ namespace PrintableListView
 			foreach (ColumnHeader kolona in Columns)
 				if (kolona.Width > 0)
 					sirina += kolona.Width;
-			float razmera = 1;
+			float razmera = k;
 			if (fitToPage && sirina > 0)
 				razmera = okvir.Width / sirina;
 			if (red < Items.Count)
@@ -105,7 +113,7 @@ namespace PrintableListView
 				red++;
 			}
 			string ispod = (cene + "\n" + donjaPrica).Trim();
-			SizeF velicina = g.MeasureString(ispod, podebljan, okvir.Width, format);
+			SizeF velicina = g.MeasureString(ispod, podebljan, (int)okvir.Width, format);
 			if (ispod != "" && y + 10 + velicina.Height > okvir.Bottom && y > okvir.Top)
 			{
 				e.HasMorePages = true;
