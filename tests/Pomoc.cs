@@ -99,7 +99,8 @@ static class Pomoc
 		return lista.Items.Cast<ListViewItem>().Select(s => s.SubItems[kolona].Text).ToList();
 	}
 
-	// Runs the action and closes every message box it shows, returning their texts.
+	// Runs the action and closes every message box and print preview it shows, returning the
+	// message boxes' texts.
 	public static List<string> Poruke(Action a)
 	{
 		List<string> poruke = new List<string>();
@@ -109,6 +110,8 @@ static class Pomoc
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 			{
+				if (f is PrintPreviewDialog)
+					f.Close();
 				FieldInfo tekst = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 				if (tekst == null)
 					continue;

@@ -8,8 +8,8 @@ using Xunit;
 
 public class StampanjeTests
 {
-	// Prints through the print window to the default printer (cups-pdf) and returns the text of
-	// the PDF that it writes, pages split by form feeds.
+	// Previews, then prints through the print window to the default printer (cups-pdf) and
+	// returns the text of the PDF that it writes, pages split by form feeds.
 	static string Stampaj(Alvozas a)
 	{
 		string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
@@ -17,6 +17,7 @@ public class StampanjeTests
 		Pomoc.Klik(a, "StampanjeToolStripMenuItemClick");
 		Assert.False(a.Enabled);
 		TestPritableListView.MainForm f = Application.OpenForms.OfType<TestPritableListView.MainForm>().Single();
+		Assert.Empty(Pomoc.Poruke(() => Pomoc.Klik(f, "ButtonPregledClick")));
 		Assert.Empty(Pomoc.Poruke(() => Pomoc.Klik(f, "ButtonStampajClick")));
 		f.Close();
 		Assert.True(a.Enabled);

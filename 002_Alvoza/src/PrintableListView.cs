@@ -46,12 +46,15 @@ namespace PrintableListView
 		public void Print()
 		{
 			Dokument.DocumentName = title;
+			// The preview leaves its own controller on the document under Mono.
+			Dokument.PrintController = new StandardPrintController();
 			Dokument.Print();
 		}
 		public void PrintPreview()
 		{
 			PrintPreviewDialog pregled = new PrintPreviewDialog();
 			pregled.Document = Dokument;
+			pregled.Text = "Pregled štampe";
 			pregled.Width = 800;
 			pregled.Height = 600;
 			pregled.ShowDialog();
