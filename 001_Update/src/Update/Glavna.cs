@@ -47,7 +47,7 @@ namespace Update
 				drugi.Delete();
 				fajl.Delete();
 				Console.WriteLine("Upgrade uspešan...");
-				string fPath = Application.StartupPath + @"\Alvoza.exe";
+				string fPath = Path.Combine(Application.StartupPath, "Alvoza.exe");
 				Process.Start(fPath);
 				return true;
 			}
