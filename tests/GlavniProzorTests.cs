@@ -86,6 +86,15 @@ public class GlavniProzorTests
 		a.Close();
 	}
 
+	// Right-clicks the control as the user does and returns the text its context menu offers.
+	static string Meni(Alvozas a, string rukovalac, Control c, string stavka)
+	{
+		Pomoc.Zovi(a, rukovalac, c, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+		ToolStripMenuItem s = Pomoc.Polje<ToolStripMenuItem>(a, stavka);
+		s.Owner.Hide();
+		return s.Text;
+	}
+
 	[Fact]
 	public void CeneSamoJednogProdavcaIDrvoRazvuceno()
 	{
@@ -93,7 +102,9 @@ public class GlavniProzorTests
 		a.tree.SelectedNode = Pomoc.Cvor(a, "Monitori");
 		Pomoc.Izaberi(a.Lista, 0);
 		string prodavac = a.Lista.Items[0].SubItems[7].Text;
+		Assert.Equal("Prikaži cene samo od " + prodavac + "-a", Meni(a, "ListaMouseClick", a.Lista, "SamoZaToolStripMenuItem"));
 		Pomoc.Klik(a, "SamoZaToolStripMenuItemClick");
+		Assert.Equal("Prikaži sve cene", Meni(a, "ListaMouseClick", a.Lista, "SamoZaToolStripMenuItem"));
 		Assert.Equal(new[] { prodavac }, Pomoc.Kolona(a.Lista, 7).Distinct());
 		Assert.True(Pomoc.Polje<CheckBox>(a, "checkBoxSamoZa").Checked);
 		Pomoc.Klik(a, "SamoZaToolStripMenuItemClick");
@@ -103,8 +114,10 @@ public class GlavniProzorTests
 		Pomoc.Polje<CheckBox>(a, "checkBoxSamoZa").Checked = false;
 		Assert.Equal(3, a.Lista.Items.Count);
 
+		Assert.Equal("Razvuci sve", Meni(a, "TreeMouseClick", a.tree, "razvuciSveToolStripMenuItem"));
 		Pomoc.Klik(a, "RazvuciSveToolStripMenuItemClick");
 		Assert.True(Pomoc.Cvor(a, "Procesori i ploče", "Matične ploče").IsExpanded);
+		Assert.Equal("Skupi sve", Meni(a, "TreeMouseClick", a.tree, "razvuciSveToolStripMenuItem"));
 		Pomoc.Klik(a, "RazvuciSveToolStripMenuItemClick");
 		Assert.False(Pomoc.Cvor(a, "Procesori i ploče").IsExpanded);
 		a.Close();

@@ -54,7 +54,7 @@ public class StampanjeTests
 		Assert.Contains("Ukupna cena:", tekst);
 		Assert.Contains("460 €", tekst);
 		Assert.Contains("PC Konfyguracija sastavljena na dan", tekst);
-		Assert.Single(tekst.Split('\f').Where(s => s.Trim() != ""));
+		Assert.Single(tekst.Split('\f'), s => s.Trim() != "");
 		a.Close();
 	}
 

@@ -1747,7 +1747,7 @@ namespace Alvoza
 
 			if (e.Button.ToString() == "Right")
 			{
-				if (razvuci == false)
+				if (razvuci == true)
 				{
 					razvuciSveToolStripMenuItem.Text = "Razvuci sve";
 				}
@@ -1940,7 +1940,7 @@ namespace Alvoza
 		{
 			if (e.Button.ToString() == "Right")
 			{
-				if (razvuciLista == false)
+				if (razvuciLista == true)
 				{
 					SamoZaToolStripMenuItem.Text = "Prikaži cene samo od " + diler + "-a";
 				}
