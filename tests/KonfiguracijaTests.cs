@@ -36,24 +36,6 @@ public class KonfiguracijaTests
 	}
 
 	[Fact]
-	public void KonfiguracijaSaKupcemPokazujeOKupcu()
-	{
-		Alvozas a = SaTriOdProdavca();
-		string fajl = Path.GetTempFileName();
-		new SnimacOtvarac().Snimac(a.ListaDonja, fajl, true, "Đorđe Šćekić", "011/123-456", "", "Žička 3", "Čačak");
-		a.ListaDonja.Items.Clear();
-		Alvozas.ime = null;
-		new SnimacOtvarac().Otvarac(a.ListaDonja, fajl);
-		Assert.True(Alvozas.mail);
-		Assert.Equal(3, a.ListaDonja.Items.Count);
-		OKupcu kupac = new OKupcu();
-		Assert.Equal("Đorđe Šćekić\n011/123-456\n\nŽička 3\nČačak", kupac.labelPodaci.Text);
-		kupac.Dispose();
-		a.Close();
-		File.Delete(fajl);
-	}
-
-	[Fact]
 	public void PraznaKorpaSeNeSnima()
 	{
 		Alvozas a = Pomoc.Glavni();

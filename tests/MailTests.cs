@@ -36,6 +36,7 @@ public class MailTests
 			f.textBoxIme.Text = "Đorđe Šćekić";
 			f.textBoxMob.Text = "064/111-222";
 			f.textBoxMesto.Text = "Čačak";
+			f.textBoxAdresa.Text = "Žička 3";
 			Assert.Single(Pomoc.Poruke(() => Pomoc.Klik(f, "ButtonPosaljiClick")));
 			string poruka = File.ReadAllText(Path.Combine(posta, "1.eml"));
 			Assert.StartsWith("X-Rcpt-To: prodaja@kompjuter-centar.example", poruka);
@@ -48,8 +49,9 @@ public class MailTests
 			Alvozas prodavac = Pomoc.Glavni(false, konf);
 			Assert.Equal(redovi, Pomoc.Kolona(prodavac.ListaDonja, 3));
 			Assert.True(Pomoc.Polje<ToolStripMenuItem>(prodavac, "oKupcuToolStripMenuItem").Available);
-			Assert.Equal("Đorđe Šćekić", Alvozas.ime);
-			Assert.Equal("064/111-222", Alvozas.mob);
+			OKupcu kupac = new OKupcu();
+			Assert.Equal("Đorđe Šćekić\n\n064/111-222\nŽička 3\nČačak", kupac.labelPodaci.Text);
+			kupac.Dispose();
 			prodavac.Close();
 		}
 		finally

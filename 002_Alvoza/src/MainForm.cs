@@ -9,9 +9,9 @@ namespace TestPritableListView
 	public class MainForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.GroupBox groupBoxSta;
-		public System.Windows.Forms.RadioButton radioButtonKonfiguracija;
-		public System.Windows.Forms.RadioButton radioButtonGrupa;
-		public System.Windows.Forms.CheckBox checkBoxFitToPage;
+		private System.Windows.Forms.RadioButton radioButtonKonfiguracija;
+		private System.Windows.Forms.RadioButton radioButtonGrupa;
+		private System.Windows.Forms.CheckBox checkBoxFitToPage;
 		private System.Windows.Forms.Button buttonPregled;
 		private System.Windows.Forms.Button buttonStampaj;
 		private System.Windows.Forms.Button buttonZatvori;
