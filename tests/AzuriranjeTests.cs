@@ -65,6 +65,10 @@ public class AzuriranjeTests
 		try
 		{
 			Type glavna = Type.GetType("Update.Glavna, Update");
+			// The new file locked: the program it was to replace stays.
+			using (File.Open(Path.Combine(folder, "Alvoza_novi.exe"), FileMode.Open, FileAccess.Read, FileShare.None))
+				Assert.False((bool)glavna.GetMethod("PaliGasi").Invoke(null, null));
+			Assert.Equal("stari", File.ReadAllText(Path.Combine(folder, "Alvoza.exe")));
 			glavna.GetMethod("PaliGasi").Invoke(null, null);
 			Assert.Equal("novi", File.ReadAllText(Path.Combine(folder, "Alvoza.exe")));
 			Assert.False(File.Exists(Path.Combine(folder, "Alvoza_novi.exe")));

@@ -12,6 +12,8 @@ namespace Update
 		{
 			try
 			{
+				// The files to swap lie beside Update.exe, whatever folder it was started from.
+				Environment.CurrentDirectory = Application.StartupPath;
 				// Up to 20 one-second polls; setting ifor to 99 ends the loop once PaliGasi
 				// reports done.
 				int ifor = 0;
@@ -31,6 +33,7 @@ namespace Update
 
 		public static bool PaliGasi()
 		{
+			bool obrisan = false;
 			try
 			{
 				FileInfo fajl=new FileInfo("Alvoza_bekap.exe");
@@ -43,7 +46,9 @@ namespace Update
 				// succeeds.
 				corrent.CopyTo("Alvoza_bekap.exe",true);
 				corrent.Delete();
+				obrisan = true;
 				drugi.CopyTo("Alvoza.exe");
+				obrisan = false;
 				drugi.Delete();
 				fajl.Delete();
 				Console.WriteLine("Upgrade uspešan...");
@@ -53,7 +58,10 @@ namespace Update
 			}
 			catch(Exception ex)
 			{
-				// Failure, e.g. the program still running, makes Main retry next second.
+				// Failure, e.g. the program still running, makes Main retry next second; a program
+				// deleted before the new one was copied comes back from the backup.
+				if(obrisan)
+					File.Copy("Alvoza_bekap.exe","Alvoza.exe",true);
 				return false;
 			}
 
