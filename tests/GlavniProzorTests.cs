@@ -83,6 +83,11 @@ public class GlavniProzorTests
 		Pomoc.Zovi(a, "LinkLabelCistiListuLinkClicked", a, null);
 		Assert.Empty(a.ListaDonja.Items);
 		Assert.Equal("0", a.textBoxZbir.Text);
+		// The only row removed while selected.
+		Pomoc.Klik(a, "ListaDoubleClick");
+		Pomoc.Izaberi(a.ListaDonja, 0);
+		Pomoc.Zovi(a, "ListaDonjaKeyPress", a.ListaDonja, new KeyPressEventArgs(' '));
+		Assert.Empty(a.ListaDonja.Items);
 		a.Close();
 	}
 

@@ -1061,6 +1061,8 @@ namespace Alvoza
 				System.IO.Stream site = wc.OpenRead(url);
 				System.IO.StreamReader sr = new System.IO.StreamReader(site);
 				string sdff = sr.ReadToEnd();
+				site.Close();
+				sr.Close();
 				if (sdff == "Koekude@Koekude")
 				{
 					PuniTree(tree, imageListZaTree);
@@ -1076,8 +1078,6 @@ namespace Alvoza
 				putanjaUpdatea = upsplit[2];
 				putzipa = upsplit[3];
 				string novoup = upsplit[4];
-				site.Close();
-				sr.Close();
 				Lista.Items.Clear();
 				ListaDonja.Items.Clear();
 				textBoxLimit.Text = "";
@@ -1102,6 +1102,7 @@ namespace Alvoza
 					MessageBox.Show(exc.Message.ToString() + "\n", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				dd.Close();
+				Baza();
 
 			}
 		}
@@ -1171,7 +1172,7 @@ namespace Alvoza
 					stream = assembly.GetManifestResourceStream(resultname);
 					if (null != stream)
 					{
-						image = Image.FromStream(stream) as Bitmap;
+						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
 							string[] serija = resultname.Split('.');
@@ -1188,7 +1189,7 @@ namespace Alvoza
 					stream = assembly.GetManifestResourceStream(resultname);
 					if (null != stream)
 					{
-						image = Image.FromStream(stream) as Bitmap;
+						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
 							string[] serija = resultname.Split('.');
@@ -1205,7 +1206,7 @@ namespace Alvoza
 					stream = assembly.GetManifestResourceStream(resultname);
 					if (null != stream)
 					{
-						image = Image.FromStream(stream) as Bitmap;
+						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
 							string[] serija = resultname.Split('.');
@@ -1222,7 +1223,7 @@ namespace Alvoza
 					stream = assembly.GetManifestResourceStream(resultname);
 					if (null != stream)
 					{
-						image = Image.FromStream(stream) as Bitmap;
+						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
 							string[] serija = resultname.Split('.');
@@ -1239,7 +1240,7 @@ namespace Alvoza
 					stream = assembly.GetManifestResourceStream(resultname);
 					if (null != stream)
 					{
-						image = Image.FromStream(stream) as Bitmap;
+						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
 							string[] serija = resultname.Split('.');
@@ -1508,7 +1509,7 @@ namespace Alvoza
 						stream = assembly.GetManifestResourceStream(resultname);
 						if (null != stream)
 						{
-							image = Image.FromStream(stream) as Bitmap;
+							image = new Bitmap(Image.FromStream(stream));
 							if (null != image)
 							{
 								string[] serija = resultname.Split('.');
@@ -1639,10 +1640,14 @@ namespace Alvoza
 		{
 			if (GorLista == true)
 			{
+				if (Lista.FocusedItem == null)
+					return;
 				diler = Lista.FocusedItem.SubItems[7].Text;
 			}
 			else
 			{
+				if (ListaDonja.FocusedItem == null)
+					return;
 				diler = ListaDonja.FocusedItem.SubItems[7].Text;
 			}
 			string ulica = "";
@@ -2123,6 +2128,7 @@ namespace Alvoza
 				{
 					MessageBox.Show("Samo su celi brojevi dozvoljeni");
 					textBoxLimit.Text = "";
+					return;
 				}
 			}
 			if (limitcena.StartsWith("0") || limitcena.StartsWith(DecimalniSeparator))
