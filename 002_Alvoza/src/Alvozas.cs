@@ -114,8 +114,8 @@ namespace Alvoza
 				SplashMenu(false);
 			InitializeComponent();
 
-			System.Globalization.CultureInfo MacedonianCultureInfo = new System.Globalization.CultureInfo("en-US");
-			System.Threading.Thread.CurrentThread.CurrentCulture = MacedonianCultureInfo;
+			System.Globalization.CultureInfo americkaKultura = new System.Globalization.CultureInfo("en-US");
+			System.Threading.Thread.CurrentThread.CurrentCulture = americkaKultura;
 			System.Environment.CurrentDirectory = System.Windows.Forms.Application.StartupPath;
 			timer1.Start();
 
@@ -1060,10 +1060,10 @@ namespace Alvoza
 				string url = "http://www.alvoza.example/UPD/up.php?up=" + up + "";
 				System.IO.Stream site = wc.OpenRead(url);
 				System.IO.StreamReader sr = new System.IO.StreamReader(site);
-				string sdff = sr.ReadToEnd();
+				string odgovor = sr.ReadToEnd();
 				site.Close();
 				sr.Close();
-				if (sdff == "Koekude@Koekude")
+				if (odgovor == "Koekude@Koekude")
 				{
 					PuniTree(tree, imageListZaTree);
 					Lista.Items.Clear();
@@ -1072,7 +1072,7 @@ namespace Alvoza
 					dd.Close();
 					return;
 				}
-				string up1 = sdff;
+				string up1 = odgovor;
 				string[] upsplit = up1.Split('@');
 				string adresepath = upsplit[1];
 				putanjaUpdatea = upsplit[2];
@@ -1090,10 +1090,10 @@ namespace Alvoza
 			}
 			catch (Exception exc)
 			{
-				string[] gg;
+				string[] delovi;
 				string s = exc.Message;
-				gg = s.Split(')');
-				if (gg.Length == 2)
+				delovi = s.Split(')');
+				if (delovi.Length == 2)
 				{
 					MessageBox.Show("Baza se upravo ažurira! \n\nProbajte malo kasnije.\n", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
@@ -1258,8 +1258,8 @@ namespace Alvoza
 		{
 			try
 			{
-				DataRow dshd = Bazis.dataSetBaza.Tables["datum"].Rows[0];
-				up = dshd[0].ToString();
+				DataRow red = Bazis.dataSetBaza.Tables["datum"].Rows[0];
+				up = red[0].ToString();
 
 			}
 			catch
@@ -1545,8 +1545,8 @@ namespace Alvoza
 		{
 			if (kompo == null)
 				return;
-			string sporija;
-			sporija = sta + " " + sort;
+			string redosled;
+			redosled = sta + " " + sort;
 			Lista.Items.Clear();
 			columnHeaderKategorija.Width = 0;
 			int kom = 0;//BROJ KOMPONENTI
@@ -1564,15 +1564,15 @@ namespace Alvoza
 					limit += " and ";
 				limit = limit + "ce <= '" + ogranicenje + "'";
 			}
-			String[] fg = kompo.Split('|');
-			string im = fg[0];
+			String[] delovi = kompo.Split('|');
+			string im = delovi[0];
 			string grupa = "" ;
 			string izmenisql ="";
 			string PodSif = "";
-			if (fg.Length > 1)
-				grupa = fg[1];
-			if (fg.Length > 2)
-				grupa = fg[2];
+			if (delovi.Length > 1)
+				grupa = delovi[1];
+			if (delovi.Length > 2)
+				grupa = delovi[2];
 			DataRow[] redovizaPodSif = (Bazis.dataSetBaza.Tables["sifarnik"].Select("opis = '" + ZaFilter(im) + "'"));
 			foreach (DataRow redDuplg in redovizaPodSif)
 			{
@@ -1580,7 +1580,7 @@ namespace Alvoza
 				break;
 			}
 			string grupar = "";
-			if (fg.Length > 1)
+			if (delovi.Length > 1)
 			{
 				DataRow[] redovizaPodSif1 = (Bazis.dataSetBaza.Tables["sifarnik"].Select("nad= '" + ZaFilter(PodSif) + "' AND opis='" + ZaFilter(grupa) + "'"));
 				foreach (DataRow redDuplg in redovizaPodSif1)
@@ -1594,7 +1594,7 @@ namespace Alvoza
 				grupar = PodSif + "00";
 				izmenisql = "SUBSTRING('" + grupar + "',1,4)";
 			}
-			DataRow[] redovi = Bazis.dataSetBaza.Tables["kom"].Select(limit, sporija);
+			DataRow[] redovi = Bazis.dataSetBaza.Tables["kom"].Select(limit, redosled);
 			foreach (DataRow red in redovi)
 			{
 				string brojic = red["br"].ToString();
@@ -1814,8 +1814,8 @@ namespace Alvoza
 		private void ListaDoubleClick(object sender, System.EventArgs e)
 		{
 			string Broj = this.Lista.FocusedItem.SubItems[0].Text;
-			string Cena = this.Lista.FocusedItem.SubItems[6].Text;
-			TrpaUDonjuListu(Broj, Cena);
+			string Grupa = this.Lista.FocusedItem.SubItems[6].Text;
+			TrpaUDonjuListu(Broj, Grupa);
 		}
 		private void LinkLabelCistiListuLinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
@@ -1831,8 +1831,8 @@ namespace Alvoza
 			{
 
 				string Broj = this.Lista.FocusedItem.SubItems[0].Text;
-				string Cena = this.Lista.FocusedItem.SubItems[6].Text;
-				TrpaUDonjuListu(Broj, Cena);
+				string Grupa = this.Lista.FocusedItem.SubItems[6].Text;
+				TrpaUDonjuListu(Broj, Grupa);
 			}
 		}
 		private void ListaDragEnter(object sender, System.Windows.Forms.DragEventArgs e)
@@ -1898,10 +1898,10 @@ namespace Alvoza
 			if (a == "851981" || a == "2097184" || a == "1769499" || a == "524296")
 			{
 				int izbris = int.Parse(ListaDonja.FocusedItem.Index.ToString());
-				int dinari = 5;
+				int kojacena = 5;
 				if (valuta == "dinar")
-					dinari = 6;
-				string ss = ListaDonja.FocusedItem.SubItems[dinari].Text;
+					kojacena = 6;
+				string ss = ListaDonja.FocusedItem.SubItems[kojacena].Text;
 				OduzimaCene(ss);
 				ListaDonja.Items.RemoveAt(izbris);
 				if(ListaDonja.Items.Count > 0)
@@ -1920,10 +1920,10 @@ namespace Alvoza
 		private void ListaDonjaMouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			int izbris = int.Parse(ListaDonja.FocusedItem.Index.ToString());
-			int dinari = 5;
+			int kojacena = 5;
 			if (valuta == "dinar")
-				dinari = 6;
-			string ss = ListaDonja.FocusedItem.SubItems[dinari].Text;
+				kojacena = 6;
+			string ss = ListaDonja.FocusedItem.SubItems[kojacena].Text;
 			OduzimaCene(ss);
 			ListaDonja.Items.RemoveAt(izbris);
 			if (ListaDonja.Items.Count > 0)
