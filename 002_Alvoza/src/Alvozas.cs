@@ -933,9 +933,7 @@ namespace Alvoza
 		void DatumAzuriranja()
 		{
 			VadiDatum();
-			string szzz;
-			szzz = up;
-			string[] s1 = szzz.Split(' ');
+			string[] s1 = up.Split(' ');
 			string[] s = s1[0].Split('-');
 			mesec = s[1];
 			VracaMesec();
@@ -1013,8 +1011,7 @@ namespace Alvoza
 		public void Decimale()
 		{
 			System.Globalization.CultureInfo myCurrentCI = System.Threading.Thread.CurrentThread.CurrentCulture;
-			System.Globalization.NumberFormatInfo numNumberInfo = new System.Globalization.NumberFormatInfo();
-			numNumberInfo = myCurrentCI.NumberFormat;
+			System.Globalization.NumberFormatInfo numNumberInfo = myCurrentCI.NumberFormat;
 			DecimalniSeparator = numNumberInfo.NumberDecimalSeparator;
 		}
 
@@ -1057,7 +1054,7 @@ namespace Alvoza
 				}
 
 				wc.Headers.Add("user-agent", USER_AGENT);
-				string url = "http://www.alvoza.example/UPD/up.php?up=" + up + "";
+				string url = "http://www.alvoza.example/UPD/up.php?up=" + up;
 				System.IO.Stream site = wc.OpenRead(url);
 				System.IO.StreamReader sr = new System.IO.StreamReader(site);
 				string odgovor = sr.ReadToEnd();
@@ -1072,8 +1069,7 @@ namespace Alvoza
 					dd.Close();
 					return;
 				}
-				string up1 = odgovor;
-				string[] upsplit = up1.Split('@');
+				string[] upsplit = odgovor.Split('@');
 				string adresepath = upsplit[1];
 				putanjaUpdatea = upsplit[2];
 				putzipa = upsplit[3];
@@ -1099,7 +1095,7 @@ namespace Alvoza
 				}
 				else
 				{
-					MessageBox.Show(exc.Message.ToString() + "\n", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(exc.Message + "\n", "Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				dd.Close();
 				Baza();
@@ -1128,7 +1124,7 @@ namespace Alvoza
 		//--------------- Baza ------------------
 		public void Baza()
 		{
-			Bazis b = new Bazis();
+			new Bazis();
 			toolStripStatusLabel2.Text = "Ukupno komponenti je " + Bazis.dataSetBaza.Tables["kom"].Rows.Count.ToString();
 		}
 
@@ -1175,7 +1171,6 @@ namespace Alvoza
 						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
-							string[] serija = resultname.Split('.');
 							this.pictureBoxPocetna.Image = image;
 						}
 						image = null;
@@ -1192,7 +1187,6 @@ namespace Alvoza
 						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
-							string[] serija = resultname.Split('.');
 							this.pictureBoxKontakt.Image = image;
 						}
 						image = null;
@@ -1209,7 +1203,6 @@ namespace Alvoza
 						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
-							string[] serija = resultname.Split('.');
 							this.pictureBoxTelefon.Image = image;
 						}
 						image = null;
@@ -1226,7 +1219,6 @@ namespace Alvoza
 						image = new Bitmap(Image.FromStream(stream));
 						if (null != image)
 						{
-							string[] serija = resultname.Split('.');
 							this.pictureBoxTrazi.Image = image;
 						}
 						image = null;
@@ -1300,7 +1292,6 @@ namespace Alvoza
 					string git = glavniRed[0].ToString();//nadglavne
 
 //					--------------------------GLAVNA IKONICA--------------------------				
-					string glavnaikona = tekst + ".gif";
 					int j;
 					j = imageListZaTree.Images.IndexOfKey(tekst);
 					if (j == -1)
@@ -1357,7 +1348,7 @@ namespace Alvoza
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show("Greska: " + ex.Message.ToString());
+				MessageBox.Show("Greska: " + ex.Message);
 			}
 		}
 
@@ -1381,7 +1372,6 @@ namespace Alvoza
 					string tekst2 = glavniRed[0].ToString();
 
 
-					string glavnaikona = tekst + ".gif";
 					int j;
 					j = ProsledjenImageList.Images.IndexOfKey(tekst);
 					if (j == -1)
@@ -1411,7 +1401,6 @@ namespace Alvoza
 
 					}
 //					--------------------------PODcvorovi-2-nivo--------------------------					
-					int fk1 = 0;
 					int fk2 = -1;
 					tekst1 = "";
 					foreach (DataRow guRed in gluredovi)
@@ -1429,7 +1418,6 @@ namespace Alvoza
 						if (tekst1 == tekst3 && nula == false)
 						{
 							ProsledjenoDrvo.Nodes[gl].Nodes[fk2].Nodes.Add(tekst, tekst, j, j);
-							fk1 += 1;
 							tekst1 = tekst3;
 						}
 
@@ -1440,7 +1428,7 @@ namespace Alvoza
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show("Greska: " + ex.Message.ToString());
+				MessageBox.Show("Greska: " + ex.Message);
 			}
 		}
 		//--------------- Sabira cene ------------------
@@ -1531,7 +1519,7 @@ namespace Alvoza
 		{
 			pretraz = false;
 			string kompo = e.Node.FullPath;
-			if (kompo.ToString().Length == 1)
+			if (kompo.Length == 1)
 			{
 				kompo = "0" + kompo;
 			}
@@ -1567,7 +1555,6 @@ namespace Alvoza
 			String[] delovi = kompo.Split('|');
 			string im = delovi[0];
 			string grupa = "" ;
-			string izmenisql ="";
 			string PodSif = "";
 			if (delovi.Length > 1)
 				grupa = delovi[1];
@@ -1586,13 +1573,11 @@ namespace Alvoza
 				foreach (DataRow redDuplg in redovizaPodSif1)
 				{
 					grupar = redDuplg[0].ToString();
-					izmenisql = "SUBSTRING('" + grupar + "',1,2)";
 				}
 			}
 			else
 			{
 				grupar = PodSif + "00";
-				izmenisql = "SUBSTRING('" + grupar + "',1,4)";
 			}
 			DataRow[] redovi = Bazis.dataSetBaza.Tables["kom"].Select(limit, redosled);
 			foreach (DataRow red in redovi)
@@ -1608,16 +1593,13 @@ namespace Alvoza
 				cenas = cenas.Replace(',', '.');
 				if (cenas == "0.00")
 					cenas = "bez cene";
-				String[] kops = kompo.Split('|');
-				string kompo1 = kops[0];
 				
 				decimal cene = ceni * kurs;
 				cene = decimal.Round(cene, 0);
-				decimal cenp = decimal.Parse(cena);
 				if (idic.StartsWith(grupar) == true)
 				{
 					kom += 1;
-					Lista.Items.Add(new ListViewItem(new string[] { brojic, idic, ic, proiz, cenas, cene.ToString(),kompo1,prodavac }));
+					Lista.Items.Add(new ListViewItem(new string[] { brojic, idic, ic, proiz, cenas, cene.ToString(),im,prodavac }));
 				}
 			}
 
@@ -1652,19 +1634,13 @@ namespace Alvoza
 			}
 			string ulica = "";
 			string telefon = "";
-			string sajt = "";
 			string grad = "";
-			string fax = "";
-			string maill = "";
 			DataRow[] redovi = Bazis.dataSetBaza.Tables["diler"].Select("ime='" + ZaFilter(diler) + "' and sed='true'");
 			foreach (DataRow red in redovi)
 			{
 				ulica = red[1].ToString();
 				telefon = red[2].ToString();
-				sajt = red[3].ToString();
 				grad = red[4].ToString();
-				fax = red[5].ToString();
-				maill = red[6].ToString();
 			}
 			linkLabelDiler.Text = diler;
 			labelAdresa.Text = "ul. " + ulica + "\n\r" + grad;
@@ -1674,7 +1650,7 @@ namespace Alvoza
 				checkBoxSamoZa.Visible = true;
 			}
 		}
-		public void TrpaUDonjuListu(string nadji, string glgrupas)
+		public void TrpaUDonjuListu(string nadji, string glgrupa)
 		{
 			DataRow[] redovi = Bazis.dataSetBaza.Tables["kom"].Select("br = '" + ZaFilter(nadji) + "'");
 			foreach (DataRow red in redovi)
@@ -1691,10 +1667,8 @@ namespace Alvoza
 				decimal cene = decimal.Round(ceni * kurs, 0);
 				string cened = cene.ToString();
 				cened = cened.Replace(',', '.');
-				string glgrupa = glgrupas;
-				string dodatak = red[6].ToString();
 				ListViewItem stavka = new ListViewItem();
-				stavka.Text = broj.ToString();
+				stavka.Text = broj;
 				stavka.SubItems.Add(id);
 				stavka.SubItems.Add(glgrupa);
 				stavka.SubItems.Add(naziv);
@@ -1750,7 +1724,7 @@ namespace Alvoza
 		private void TreeMouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 
-			if (e.Button.ToString() == "Right")
+			if (e.Button == MouseButtons.Right)
 			{
 				if (razvuci == true)
 				{
@@ -1897,7 +1871,7 @@ namespace Alvoza
 			string a = e.KeyChar.GetHashCode().ToString();
 			if (a == "851981" || a == "2097184" || a == "1769499" || a == "524296")
 			{
-				int izbris = int.Parse(ListaDonja.FocusedItem.Index.ToString());
+				int izbris = ListaDonja.FocusedItem.Index;
 				int kojacena = 5;
 				if (valuta == "dinar")
 					kojacena = 6;
@@ -1919,7 +1893,7 @@ namespace Alvoza
 		}
 		private void ListaDonjaMouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			int izbris = int.Parse(ListaDonja.FocusedItem.Index.ToString());
+			int izbris = ListaDonja.FocusedItem.Index;
 			int kojacena = 5;
 			if (valuta == "dinar")
 				kojacena = 6;
@@ -1943,7 +1917,7 @@ namespace Alvoza
 
 		private void ListaMouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (e.Button.ToString() == "Right")
+			if (e.Button == MouseButtons.Right)
 			{
 				if (razvuciLista == true)
 				{
@@ -2119,7 +2093,6 @@ namespace Alvoza
 			if (selekttree == null)
 				return;
 			string limitcena = textBoxLimit.Text;
-			char tt = char.Parse(DecimalniSeparator);
 			foreach (char letter in limitcena)
 			{
 				int test;
@@ -2186,7 +2159,6 @@ namespace Alvoza
 
 				decimal cene = ceni * kurs;
 				cene = decimal.Round(cene, 0);
-				decimal cenp = decimal.Parse(cena);
 
 				kom += 1;
 				Lista.Items.Add(new ListViewItem(new string[] { brojic, idic, ic, proiz, cenas, cene.ToString(), glavnagrupa, diler }));
@@ -2331,9 +2303,6 @@ namespace Alvoza
 			string zbirr = textBoxZbir.Text;
 			if (DecimalniSeparator == ",")
 				zbirr = zbirr.Replace('.', ',');
-			decimal zbr = decimal.Parse(zbirr);
-			decimal zakurs = decimal.Parse("1" + DecimalniSeparator + "02");
-			decimal psc = decimal.Round(zbr * zakurs, 2);
 			string kojacena = "€";
 			if (valuta == "dinar")
 				kojacena = "din.";
@@ -2359,7 +2328,7 @@ namespace Alvoza
 			FileInfo fi = new FileInfo("Alvoza_novi.exe");
 			if (fi.Exists == false)
 				return;
-			DialogResult message = MessageBox.Show("Program Alvoza je skinuo dodatak i biće poboljšan     \n\rposle narednog startovanja.\n\nProgram će sad da se restartuje.\n", "Ažuriranje programa", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show("Program Alvoza je skinuo dodatak i biće poboljšan     \n\rposle narednog startovanja.\n\nProgram će sad da se restartuje.\n", "Ažuriranje programa", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			Application.Exit();
 			string putprograma = (Application.StartupPath + "\\" + "Update.exe");
 			System.Diagnostics.Process.Start(putprograma);

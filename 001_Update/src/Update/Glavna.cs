@@ -56,7 +56,7 @@ namespace Update
 				Process.Start(fPath);
 				return true;
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
 				// Failure, e.g. the program still running, makes Main retry next second; a program
 				// deleted before the new one was copied comes back from the backup.

@@ -39,7 +39,7 @@ namespace Utils
 				pActivate = ps[0];
 
 				IntPtr hwnd = pActivate.MainWindowHandle;
-				IntPtr small = SetActiveWindow(hwnd);
+				SetActiveWindow(hwnd);
 				SwitchToThisWindow(hwnd, true);
 			}
 			catch
