@@ -2308,7 +2308,7 @@ namespace Alvoza
 				kojacena = "din.";
 			string ceno = "Ukupna cena: \t" + zbirr + " " + kojacena + "\n\r";
 			string[] dani1 = DateTime.Today.ToString().Split(' ');
-			string hederp = "Alvoza v3.0.3 | www.alvoza.example";
+			string hederp = USER_AGENT + " | www.alvoza.example";
 			string footerp = "PC Konfyguracija sastavljena na dan " + dani1[0];
 			string podnozjep = hederp;
 			string donjaprica = ceno;
